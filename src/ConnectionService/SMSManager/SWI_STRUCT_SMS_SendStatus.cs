@@ -1,0 +1,14 @@
+using System.Runtime.InteropServices;
+namespace CyreZo
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    public struct SWI_STRUCT_SMS_SendStatus
+    {
+        public uint sizeStruct;
+        public uint nMsgReference;
+        public SWI_TYPE_SMS_ResultCode eResultCode;
+        public SWI_TYPE_SMS_ReceiveStatus eReceive;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 14)]
+        public byte[]  szReceptionTime;
+    }
+}

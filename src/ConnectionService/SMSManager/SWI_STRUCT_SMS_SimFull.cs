@@ -1,0 +1,10 @@
+using System.Runtime.InteropServices;
+namespace CyreZo
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    public struct SWI_STRUCT_SMS_SimFull
+    {
+        public uint sizeStruct;
+        public bool bSimFull;
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+namespace CyreZo
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    public struct SWI_STRUCT_SS_PasswordStatus
+    {
+        public uint sizeStruct;
+        public uint nVersion;
+        public uint nHandle;
+        public uint nPasswordLength;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+        public byte[]  byPassword;
+        public SWI_TYPE_SS_PasswordGuidance ePasswordGuidance;
+    };
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+namespace CyreZo
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    public struct SWI_STRUCT_SS_RespInfoData
+    {
+        public uint sizeStruct;
+        public uint nVersion;
+        public uint nHandle;
+        public bool bServiceCodePresent;
+        public SWI_TYPE_SS_ServiceCode eServiceCode;
+        public bool bServStatusPresent;
+        public SWI_TYPE_SS_SubsOptionType eSubsOptionType;
+        public SWI_TYPE_SS_SubsOptionCode eSubsOptionCode;
+        public uint nNumEntries;
+        public IntPtr sList;
+    };
+}
