@@ -61,6 +61,125 @@ namespace CyreZo{
 		SWI_RCODE_REQUEST_REJECTED = 600,
 		SWI_RCODE_CAIT_INIT_FAILED = 700
 	}
+	public enum SWI_TYPE_SMS_Address {
+		SWI_SMS_ADDRESS_Unknown = 0,
+		SWI_SMS_ADDRESS_International = 1,
+		SWI_SMS_ADDRESS_National = 2,
+		SWI_SMS_ADDRESS_NetworkSpecific = 3,
+		SWI_SMS_ADDRESS_Subscriber = 4,
+		SWI_SMS_ADDRESS_Alphanumeric = 5,
+		SWI_SMS_ADDRESS_Abbreviated = 6
+	}
+	public enum SWI_TYPE_SMS_AddressNumbering {
+		SWI_SMS_ADDNUMBERING_Unknown = 0,
+		SWI_SMS_ADDNUMBERING_ISDN = 1,
+		SWI_SMS_ADDNUMBERING_DataNumbering = 3,
+		SWI_SMS_ADDNUMBERING_Telex = 4,
+		SWI_SMS_ADDNUMBERING_TelexPrivate = 9,
+		SWI_SMS_ADDNUMBERING_ERMES = 10,
+		SWI_SMS_ADDNUMBERING_Abbreviated = 14
+	}
+	public enum SWI_TYPE_SMS_Protocol {
+		SWI_SMS_PROTOCOL_AppLayer = 0
+	}
+	public enum SWI_TYPE_SMS_ProtocolId {
+		SWI_SMS_PROTOCOLID_Implicit = 0
+	}
+	public enum SWI_TYPE_SMS_CodingScheme {
+		SWI_SMS_CODINGSCHEME_Default = 0,
+		SWI_SMS_CODINGSCHEME_8bit = 1,
+		SWI_SMS_CODINGSCHEME_UCS2 = 2,
+		SWI_SMS_CODINGSCHEME_Unknown = 3
+	}
+	public enum SWI_TYPE_SMS_CodingClass {
+		SWI_SMS_CODINGCLASS_Class0 = 0,
+		SWI_SMS_CODINGCLASS_Class1 = 1,
+		SWI_SMS_CODINGCLASS_Class2 = 2,
+		SWI_SMS_CODINGCLASS_Class3 = 3
+	}
+	public enum SWI_TYPE_SMS_CodingCompression {
+	}
+	public enum SWI_TYPE_Phonebook {
+		SWI_PHONEBK_Adn = 0
+	}
+	public enum SWI_TYPE_PHONEBOOK_Result {
+	}
+	public enum SWI_TYPE_Band {
+		SWI_BAND_Gsm850 = 1,
+		SWI_BAND_Gsm900 = 2,
+		SWI_BAND_Dcs1800 = 3,
+		SWI_BAND_Pcs1900 = 4
+	}
+	public enum SWI_TYPE_Pin {
+		SWI_PIN_1 = 1,
+		SWI_PIN_2 = 2
+	}
+	public enum SWI_TYPE_PLMN_Mode {
+		SWI_PLMNMODE_Manual = 1
+	}
+	public enum SWI_TYPE_PLMN_Result {
+	}
+	public enum SWI_TYPE_Network {
+		SWI_NETWORK_GSM = 1
+	}
+	public enum SWI_TYPE_Delay {
+		SWI_DELAY_BestEffort = 4
+	}
+	public enum SWI_TYPE_MeanThroughput {
+		SWI_MEANTHROUGH_BestEffort = 31
+	}
+	public enum SWI_TYPE_PeakThroughput {
+	}
+	public enum SWI_TYPE_Precedence {
+	}
+	public enum SWI_TYPE_Reliability {
+	}
+	public enum SWI_TYPE_PDP {
+	}
+	public enum SWI_TYPE_RoamingState {
+	}
+	public enum SWI_TYPE_ModeSelection {
+	}
+	public enum SWI_TYPE_SIM_Password {
+	}
+	public enum SWI_TYPE_SIM_StatusExp {
+	}
+	public enum SWI_TYPE_SIM_RequiredOperation {
+	}
+	public enum SWI_TYPE_SIM_PreviousOperation {
+	}
+	public enum SWI_TYPE_SIM_PreviousActionResult {
+	}
+	public enum SWI_TYPE_SIM_RetryInformation {
+	}
+	public enum SWI_TYPE_SMS_GetType {
+	}
+	public enum SWI_TYPE_SMS_MessageType {
+	}
+	public enum SWI_TYPE_SMS_RecordStatus {
+	}
+	public enum SWI_TYPE_SMS_ReceiveStatus {
+	}
+	public enum SWI_TYPE_SMS_Message_Status {
+	}
+	public enum SWI_TYPE_SMS_ReportQuality {
+	}
+	public enum SWI_TYPE_SMS_CommandType {
+	}
+	public enum SWI_TYPE_ProfileState {
+	}
+	public enum SWI_TYPE_Power {
+	}
+	public enum SWI_TYPE_PPP {
+	}
+	public enum SWI_TYPE_InactivityReason {
+	}
+	public enum SWI_TYPE_IconRoamState {
+	}
+	public enum SWI_TYPE_IconGprsState {
+	}
+	public enum SWI_TYPE_Dhcp {
+	}
 	public delegate void SWI_CALLBACK_EX(ref SwiNotifyVariant pNotify);
 	#endregion Enums
 

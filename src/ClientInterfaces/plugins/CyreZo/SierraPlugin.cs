@@ -72,7 +72,7 @@ namespace CyreZo
 									{
 										ssSStatus = netStatus.eServiceStatus;
 
-										if(ssSStatus == SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_Available)
+										if(ssSStatus == SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_Normal)
 										{
 											netName = getNetworkProvider();
 											if(netName.Length == 0) netName = System.Text.Encoding.ASCII.GetString(netStatus.szNetwork);
@@ -1109,7 +1109,7 @@ namespace CyreZo
 						getNetworkStatus(ref netStatus);
 						((Gen25Network)curNetwork).MNC = netStatus.nMNC.ToString();
 						((Gen25Network)curNetwork).MCC = netStatus.nMCC.ToString();
-						((Gen25Network)curNetwork).Name = System.Text.Encoding.ASCII.GetString(netStatus.szNetwork);
+						((Gen25Network)curNetwork).Name = System.Text.Encoding.ASCII.GetString(netStatus.szNetwork).TrimEnd((char)0);
 						((Gen25Network)curNetwork).State = NetworkStateType.Active;
 						onNetworkStateChanged((int) NetworkStatus.NetworkAvailable, "Network available.", curNetwork.State);
 					}
@@ -1796,7 +1796,7 @@ namespace CyreZo
 								retVal[counter].PhoneNo = "+" + retVal[counter].PhoneNo;
 
 							timeStamp = byteArrayToString(strUnread[counter].sHeader.Timestamp, (uint)strUnread[counter].sHeader.Timestamp.Length);
-							retVal[counter].DateTimeStamp = new DateTime(Int32.Parse(timeStamp.Substring(0,2)),Int32.Parse(timeStamp.Substring(2,2)),Int32.Parse(timeStamp.Substring(4,2)), Int32.Parse(timeStamp.Substring(6,2)),Int32.Parse(timeStamp.Substring(8,2)),Int32.Parse(timeStamp.Substring(10,2))); 						
+							retVal[counter].DateTimeStamp = new DateTime(Int32.Parse(timeStamp.Substring(0,2)) + 2000,Int32.Parse(timeStamp.Substring(2,2)),Int32.Parse(timeStamp.Substring(4,2)), Int32.Parse(timeStamp.Substring(6,2)),Int32.Parse(timeStamp.Substring(8,2)),Int32.Parse(timeStamp.Substring(10,2))); 						
 							retVal[counter].SMS_FirstOctet = new FirstOctet();
 							retVal[counter].SMS_FirstOctet.SMSDeliver = true;
 							retVal[counter].SMS_DataCodingScheme = new DataCodingScheme();
