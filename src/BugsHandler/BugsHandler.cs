@@ -5,7 +5,6 @@ namespace Com.BugsHandler
 	public enum LogInfoLevel
 	{
 		Info,
-		Warning,
 		Error
 	}
 

@@ -81,15 +81,11 @@ namespace CyreZo
 	{
 		public PhonebookEntry(int index, string phone, int type, string identifier)
 		{
-			Index = index;
 			Phone = phone;
-			Type = type;
 			Identifier = identifier;
 		}
 
-		public int Index { get; set; }
 		public string Phone { get; set; }
-		public int Type { get; set; }
 		public string Identifier { get; set; }
 	}
 
@@ -133,9 +129,7 @@ namespace CyreZo
 	{
 		public ZMException(int code, string message) : base(message)
 		{
-			Code = code;
+			HResult = code;
 		}
-
-		public int Code { get; set; }
 	}
 }
