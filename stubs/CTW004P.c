@@ -26,6 +26,8 @@
 #define SERVICE_NoService 2
 /* SWI_TYPE_AirCard */
 #define AIRCARD_AC775 7
+/* SWI_TYPE_Pin: the card keeps PIN1 only */
+#define PIN_1 1
 /* SWI_TYPE_PLMN_Mode: 0 automatic, 1 manual; SWI_TYPE_Network GSM; SMS address International, ISDN */
 #define PLMNMODE_Manual 1
 #define NETWORK_GSM 1
@@ -297,12 +299,12 @@ int GetSIMLockStatus(int32_t *status)
 
 int LockSIM(int32_t type, const char *pin)
 {
-	return strcmp(pin, card.pin) ? RC_FAILED : RC_OK;
+	return type != PIN_1 || strcmp(pin, card.pin) ? RC_FAILED : RC_OK;
 }
 
 int UnLockSIM(int32_t type, const char *pin)
 {
-	if (strcmp(pin, card.pin)) return RC_FAILED;
+	if (type != PIN_1 || strcmp(pin, card.pin)) return RC_FAILED;
 	card.locked = 0;
 	return RC_OK;
 }
@@ -321,26 +323,26 @@ int GetImei(Imei *imei)
 	return RC_OK;
 }
 
-int GetIMSI(char **msin, uint16_t *mcc, uint16_t *mnc)
+int GetIMSI(char *msin, uint16_t *mcc, uint16_t *mnc)
 {
 	char part[4] = "";
 	if (!card.imsi[0]) return RC_REQUEST_REJECTED;
-	copy(*msin, card.imsi, 16);
+	copy(msin, card.imsi, 16);
 	*mcc = (uint16_t)atoi(memcpy(part, card.imsi, 3));
 	part[2] = 0;
 	*mnc = (uint16_t)atoi(memcpy(part, card.imsi + 3, 2));
 	return RC_OK;
 }
 
-int GetDriverVersion(char **version)
+int GetDriverVersion(char *version)
 {
-	copy(*version, "7.3.2.1", 16);
+	copy(version, "7.3.2.1", 16);
 	return RC_OK;
 }
 
-int GetSerialNumber(char **serial)
+int GetSerialNumber(char *serial)
 {
-	copy(*serial, "SW775R2026001", 16);
+	copy(serial, "SW775R2026001", 16);
 	return RC_OK;
 }
 
@@ -364,10 +366,10 @@ int GetNetworkStatus(NetworkStatus *status)
 	return RC_OK;
 }
 
-int GetNetworkProvider(char **name)
+int GetNetworkProvider(char *name)
 {
 	int r = registered();
-	copy(*name, r < 0 ? "" : card.nets[r].name, 16);
+	copy(name, r < 0 ? "" : card.nets[r].name, 16);
 	return RC_OK;
 }
 
@@ -474,13 +476,14 @@ int GetPhoneBookEntries(int32_t type, PhonebookEntry *list)
 	return RC_OK;
 }
 
-void AddPhoneBookEntry(int32_t type, PhonebookEntry entry)
+int AddPhoneBookEntry(int32_t type, PhonebookEntry entry)
 {
-	if (card.nentries == MAX_ENTRIES) return;
+	if (card.nentries == MAX_ENTRIES) return RC_FAILED;
 	Entry *e = &card.entries[card.nentries++];
 	copy(e->name, entry.szEntryName, sizeof e->name);
 	from_digits(entry.byPhoneNumber, entry.nPhoneNumberLength, e->number, sizeof e->number);
 	e->international = entry.bInternational;
+	return RC_OK;
 }
 
 int GetSMSSettings(SmsParam *p)

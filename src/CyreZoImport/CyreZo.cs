@@ -300,8 +300,8 @@ namespace CyreZo{
 	}
 	[StructLayout(LayoutKind.Sequential, Pack = 4)]
 	public struct SWI_STRUCT_IconRoamState {
-		private uint		 sizeStruct;
-		private SWI_TYPE_IconRoamState eIconRoamState;
+		public uint		 sizeStruct;
+		public SWI_TYPE_IconRoamState eIconRoamState;
 	}
 	[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
 	public struct SWI_STRUCT_Imei {

@@ -214,7 +214,11 @@ namespace CyreZo.Tests
 			Assert.False(plugin.Connect(Profile("internet")));
 			Assert.False(plugin.EnterCredentials("9999", ""));
 			Assert.True(plugin.EnterCredentials("1234", ""));
+			Assert.False(plugin.SIMStatus.getStatus(SIMStateType.SIM_BlockPin));
+			Assert.True(plugin.SIMStatus.getStatus(SIMStateType.SIM_DevicePresent));
 			Assert.True(plugin.Connect(Profile("internet")));
+			Assert.True(plugin.EnterCredentials("1234", "4321"));
+			Assert.True(plugin.EnableCredentials(false, "4321"));
 		}
 
 		[Fact]
@@ -236,6 +240,8 @@ namespace CyreZo.Tests
 			Assert.True(plugin.SetActiveMemory("ME"));
 			PhonebookMemory memory = plugin.GetMemorySettings();
 			Assert.Equal(new object[] {"ME", 1, 250}, new object[] {memory.Name, memory.Used, memory.Total});
+			for(int i = 1; i < 250; i++) plugin.SaveEntry(new PhonebookEntry(0, "447700900123", 1, "Alice"));
+			Assert.False(plugin.SaveEntry(new PhonebookEntry(0, "447700900124", 1, "Bob")));
 		}
 
 		[Fact]
@@ -267,6 +273,21 @@ namespace CyreZo.Tests
 		}
 
 		[Fact]
+		public void SendSMS_AndSettings_TakeALeadingPlus()
+		{
+			Open();
+			SMSSettings settings = plugin.Settings;
+			settings.ServiceCentreNo = "+447700900999";
+			plugin.Settings = settings;
+			SWI_STRUCT_SMS_Param onCard = new SWI_STRUCT_SMS_Param();
+			Assert.Equal(SWI_RCODE.SWI_RCODE_OK, SierraMethods.GetSMSSettings(ref onCard));
+			Assert.Equal("447700900999", string.Concat(onCard.SCAddressNumber.Take((int)onCard.nSCAddressLength)));
+			Assert.Equal(1, plugin.SendSMS(Sms("+447700900001", "reply")));
+			SMSInfo back = Assert.Single(plugin.ReadAllSMS(SMSFlag.All));
+			Assert.Equal(new[] {"+447700900001", "447700900999", "reply"}, new[] {back.PhoneNo, back.SMSCNo, back.Message});
+		}
+
+		[Fact]
 		public void SendSMS_WithoutNetwork_AnswersZero()
 		{
 			Open(Card.Replace("network 234 15 Vodafone home\n", ""));
@@ -282,6 +303,16 @@ namespace CyreZo.Tests
 			Assert.Equal(new DateTime(2025, 1, 15, 12, 30, 0), inbox[0].DateTimeStamp);
 			Assert.Equal(new DateTime(2099, 12, 31, 23, 59, 59), inbox[1].DateTimeStamp);
 			Assert.Equal("447785016005", inbox[0].SMSCNo);
+			Assert.Null(plugin.ReadAllSMS(SMSFlag.All));
+		}
+
+		[Fact]
+		public void ReadAllSMS_AMessageWithABadTimestamp_KeepsItAndTheOthers()
+		{
+			Open(Card + "sms 447700900123 25131512300000 Bad month\nsms 12345 25011512300000 Short code\n");
+			SMSInfo[] inbox = plugin.ReadAllSMS(SMSFlag.All);
+			Assert.Equal(new[] {"Bad month", "Short code"}, inbox.Select(m => m.Message));
+			Assert.Equal(new DateTime(2025, 1, 15, 12, 30, 0), inbox[1].DateTimeStamp);
 			Assert.Null(plugin.ReadAllSMS(SMSFlag.All));
 		}
 
@@ -305,6 +336,17 @@ namespace CyreZo.Tests
 			plugin = null;
 			Assert.Equal("connection " + (int)NetworkStatus.NetworkDisconnected, events.Last(e => e.StartsWith("connection ")));
 			WaitFor(() => events.Contains("state " + (int)NetworkStatus.NetworkUnavailable + " Registered"), 5);
+		}
+
+		[Fact]
+		public void OpenDevice_AfterClose_ReopensTheCardAndRestartsTheMonitor()
+		{
+			Open();
+			WaitFor(() => events.Contains("state " + (int)NetworkStatus.NetworkAvailable + " Active"));
+			Assert.True(plugin.CloseDevice());
+			lock(events) events.Clear();
+			Assert.True(plugin.OpenDevice());
+			WaitFor(() => events.Contains("state " + (int)NetworkStatus.NetworkAvailable + " Active") && events.Contains("signal SIGSTREN_SCALE4"));
 		}
 	}
 }

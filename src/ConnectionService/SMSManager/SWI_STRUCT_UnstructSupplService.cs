@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 namespace CyreZo
 {
-    [StructLayout(LayoutKind.Sequential, Pack = 4)]
+    [StructLayout(LayoutKind.Sequential, Pack = 4, CharSet = CharSet.Unicode)]
     public struct SWI_STRUCT_UnstructSupplService
     {
         public uint sizeStruct;

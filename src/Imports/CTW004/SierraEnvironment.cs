@@ -167,7 +167,7 @@ namespace CyreZo
 		//IProvider.h
 		//This function will get the network provider name.
 		[DllImport(STR_DLL_NAME)]
-		public static extern SWI_RCODE GetNetworkProvider(ref StringBuilder networkName);
+		public static extern SWI_RCODE GetNetworkProvider(StringBuilder networkName);
 
 		//This function will get the roaming state
 		[DllImport(STR_DLL_NAME)]
@@ -234,7 +234,7 @@ namespace CyreZo
 		#region Host Device Information
 		//ISessionEvents.h
 		[DllImport(STR_DLL_NAME)]
-		public static extern SWI_RCODE GetDeviceID(ref StringBuilder deviceID);
+		public static extern SWI_RCODE GetDeviceID(StringBuilder deviceID);
         /// <summary>
         /// Since a SIM activation is dependent upon the MIN and the IMSI, once the status indicates that
         /// these parameters are available, the client may use this method to request this information.
@@ -246,23 +246,23 @@ namespace CyreZo
         /// <param name="mnc"></param>
         /// <returns>SWI_RCODE</returns>
         [DllImport(STR_DLL_NAME)]
-        public static extern SWI_RCODE GetIMSI(ref StringBuilder msin, ref UInt16 mcc, ref UInt16 mnc);
+        public static extern SWI_RCODE GetIMSI(StringBuilder msin, ref UInt16 mcc, ref UInt16 mnc);
 		#endregion
     
 		#region Host Device Manufacturer Information
 		//ISessionEvents.h
 		[DllImport(STR_DLL_NAME)]
-		public static extern SWI_RCODE GetSerialNumber(ref StringBuilder serialNo);
+		public static extern SWI_RCODE GetSerialNumber(StringBuilder serialNo);
 		#endregion
 
 		#region Host Device Software Information
 		//ISessionEvents.h
 		[DllImport(STR_DLL_NAME)]
-		public static extern SWI_RCODE GetDriverVersion(ref StringBuilder driverVer);
+		public static extern SWI_RCODE GetDriverVersion(StringBuilder driverVer);
         [DllImport(STR_DLL_NAME)]
         public static extern SWI_TYPE_AirCard GetAirCardType();
 		[DllImport(STR_DLL_NAME)]
-		public static extern SWI_RCODE GetFirmwareVersion(ref StringBuilder firmwareVer);
+		public static extern SWI_RCODE GetFirmwareVersion(StringBuilder firmwareVer);
         [DllImport(STR_DLL_NAME)]
         public static extern SWI_RCODE GetModemDisable(ref bool disabled);
         [DllImport(STR_DLL_NAME)]
@@ -295,7 +295,7 @@ namespace CyreZo
         /// <param name="pType"></param>
         /// <param name="pEntry"></param>
         [DllImport(STR_DLL_NAME)]
-        public static extern void AddPhoneBookEntry(SWI_TYPE_Phonebook pType, SWI_STRUCT_PHONEBK_Entry pEntry);
+        public static extern SWI_RCODE AddPhoneBookEntry(SWI_TYPE_Phonebook pType, SWI_STRUCT_PHONEBK_Entry pEntry);
 
 		#endregion
 
@@ -334,7 +334,7 @@ namespace CyreZo
 		public static extern SWI_RCODE SetNetwork(SWI_STRUCT_PlmnSelection struPlmn,byte bAutoConnect);
 
 		[DllImport(STR_DLL_NAME)]
-		public static extern void ReasonForSelectionFailure([MarshalAs(UnmanagedType.LPTStr)] ref StringBuilder  reason);
+		public static extern void ReasonForSelectionFailure([MarshalAs(UnmanagedType.LPTStr)] StringBuilder  reason);
 		#endregion
     
 		#region Supplementary Services

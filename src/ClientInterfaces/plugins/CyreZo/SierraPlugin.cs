@@ -75,7 +75,7 @@ namespace CyreZo
 										if(ssSStatus == SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_Normal)
 										{
 											netName = getNetworkProvider();
-											if(netName.Length == 0) netName = System.Text.Encoding.ASCII.GetString(netStatus.szNetwork);
+											if(netName.Length == 0) netName = System.Text.Encoding.ASCII.GetString(netStatus.szNetwork).TrimEnd((char)0);
 											if(netName.Length == 0 && curNetwork.State == NetworkStateType.Active)
 											{
 												((Gen25Network)curNetwork).Name = "";
@@ -454,7 +454,7 @@ namespace CyreZo
 			try
 			{
 				SWI_RCODE rCode = SWI_RCODE.SWI_RCODE_CANCEL;
-				rCode = SierraMethods.GetNetworkProvider(ref netName);
+				rCode = SierraMethods.GetNetworkProvider(netName);
 				if(rCode != SWI_RCODE.SWI_RCODE_OK) bugHandler.Log(LogInfoLevel.Info, "Cannot retrieve network provider name. Code : " + rCode.ToString(), "CyreZo");
 			}
 			catch(Exception ex)
@@ -649,7 +649,7 @@ namespace CyreZo
 									imei = new SWI_STRUCT_Imei();
 									imei.sizeStruct = (uint)Marshal.SizeOf(imei);
 									returnCode = SierraMethods.GetImei(ref imei);
-									returnCode = SierraMethods.GetIMSI(ref imsi, ref imsiMNC, ref imsiMCC);
+									returnCode = SierraMethods.GetIMSI(imsi, ref imsiMNC, ref imsiMCC);
 									if(returnCode == SWI_RCODE.SWI_RCODE_OK) simState.setStatus(SIMStateType.SIM_DevicePresent,true);
 									else if(returnCode == SWI_RCODE.SWI_RCODE_REQUEST_REJECTED)
 									{
@@ -661,7 +661,7 @@ namespace CyreZo
 								if(strModelId == null || strModelId == String.Empty )
 								{
 									StringBuilder driver = new StringBuilder();
-									returnCode = SierraMethods.GetDriverVersion(ref driver);
+									returnCode = SierraMethods.GetDriverVersion(driver);
 									if(returnCode == SWI_RCODE.SWI_RCODE_OK) strModelId = driver.ToString();
 									else strModelId = "";
 								}
@@ -671,6 +671,9 @@ namespace CyreZo
 								{
 									bugHandler.Log(LogInfoLevel.Info, "Beginning thread...", "CyreZo");
 									startThread();
+									shutdownDevice = new ManualResetEvent(false);
+									thrdSierra = new Thread(new ThreadStart(runSierraProcesses));
+									thrdSierra.IsBackground = true;
 									thrdSierra.Start();
 								}
 								else
@@ -720,6 +723,7 @@ namespace CyreZo
 			{
 				if(connected) Disconnect();
 				SetNetworksNull();
+				curNetwork.State = NetworkStateType.Registered;
 				onNetworkStateChanged((int) NetworkStatus.NetworkUnavailable, "Device Removed", NetworkStateType.Registered);
 				lock(this)
 				{
@@ -765,6 +769,7 @@ namespace CyreZo
 				{
 					isCriticalActRunning = false;
                     openCalled = false;
+					isReady = false;
 				}
 			}
 			return retVal;
@@ -797,13 +802,14 @@ namespace CyreZo
 			StringBuilder strVal;
 			SWI_RCODE rcode;
 			SWI_STRUCT_Imei imei;
+			bool busySet = false;
 			try
 			{
 				if(!isCriticalActRunning && isReady)
 				{
 					lock(this)
 					{
-						isCriticalActRunning = true;
+						isCriticalActRunning = busySet = true;
 					}
 
 					if(device != null)
@@ -813,7 +819,7 @@ namespace CyreZo
 						if(strModelId == null || strModelId == String.Empty )
 						{
 							strVal = new StringBuilder();
-							rcode = SierraMethods.GetDriverVersion(ref strVal);
+							rcode = SierraMethods.GetDriverVersion(strVal);
 							if(rcode == SWI_RCODE.SWI_RCODE_OK) strModelId = strVal.ToString();
 							else strModelId = "";
 						}
@@ -821,7 +827,7 @@ namespace CyreZo
 						if(strRevId == null || strRevId == String.Empty)
 						{
 							strVal = new StringBuilder();
-							rcode = SierraMethods.GetSerialNumber(ref strVal);
+							rcode = SierraMethods.GetSerialNumber(strVal);
 							if(rcode == SWI_RCODE.SWI_RCODE_OK) strRevId = strVal.ToString();
 							else strRevId = "";
 						}
@@ -855,7 +861,7 @@ namespace CyreZo
 			{
 				lock(this)
 				{
-					isCriticalActRunning = false;
+					if(busySet) isCriticalActRunning = false;
 				}
 			}
 		}
@@ -959,8 +965,8 @@ namespace CyreZo
 					}
 					else
 					{
-						string error = "";
-						if(returnCode == SWI_RCODE.SWI_RCODE_OK) bugHandler.Log(LogInfoLevel.Info,"Reason for connection failure : " + error,"CyreZo");
+						string error = returnCode.ToString();
+						if(returnCode != SWI_RCODE.SWI_RCODE_OK) bugHandler.Log(LogInfoLevel.Info,"Reason for connection failure : " + error,"CyreZo");
 						onConnectionStateChanged((int) ErrorMessages.ERRORCONNA,"Error in activating profile during connection.");
 					}
 				}
@@ -1204,7 +1210,7 @@ namespace CyreZo
 				}
 				else
 				{
-					rcode = SierraMethods.UnLockSIM((int)SWI_TYPE_Pin.SWI_PIN_2,pinValue);
+					rcode = SierraMethods.UnLockSIM((int)SWI_TYPE_Pin.SWI_PIN_1,pinValue);
 					if(rcode == SWI_RCODE.SWI_RCODE_OK)
 					{
 						bolResult = true;
@@ -1240,14 +1246,16 @@ namespace CyreZo
 					isCriticalActRunning = true;
 				}
 
-				rcode = SierraMethods.UnLockSIM((int)SWI_TYPE_Pin.SWI_PIN_2,currentPINPUK);
+				rcode = SierraMethods.UnLockSIM((int)SWI_TYPE_Pin.SWI_PIN_1,currentPINPUK);
+				if(rcode == SWI_RCODE.SWI_RCODE_OK && newPIN != null && newPIN.Length > 0) rcode = SierraMethods.ChangePIN(currentPINPUK,newPIN,newPIN);
 				if(rcode == SWI_RCODE.SWI_RCODE_OK)
 				{
 					bolResult = true;
+					simState.setStatus(SIMStateType.SIM_DevicePresent,true);
 					simState.setStatus(SIMStateType.SIM_EnablePin,true);
 					simState.setStatus(SIMStateType.SIM_EnterPin1,true);
-					simState.setStatus(SIMStateType.SIM_BlockPin,true);
-					simState.setStatus(SIMStateType.SIM_BlockPin2,true);
+					simState.setStatus(SIMStateType.SIM_BlockPin,false);
+					simState.setStatus(SIMStateType.SIM_BlockPin2,false);
 				}
 				else
 				{
@@ -1353,15 +1361,14 @@ namespace CyreZo
 				newPhoneBookEntry = new SWI_STRUCT_PHONEBK_Entry();
 				newPhoneBookEntry.sizeStruct = (uint)Marshal.SizeOf(newPhoneBookEntry);
 				newPhoneBookEntry.bInternational = (byte)(newEntry.Phone.StartsWith("+") ? 1 : 0);
-				if(newPhoneBookEntry.bInternational == 1) newEntry.Phone = newEntry.Phone.Substring(1);
-				newPhoneBookEntry.nPhoneNumberLength = (uint)newEntry.Phone.Length;
+				string phoneNo = newEntry.Phone.Substring(newPhoneBookEntry.bInternational);
+				newPhoneBookEntry.nPhoneNumberLength = (uint)phoneNo.Length;
 				newPhoneBookEntry.byPhoneNumber = new byte[40];
-				stringToByteArray(newPhoneBookEntry.byPhoneNumber, newEntry.Phone);
+				stringToByteArray(newPhoneBookEntry.byPhoneNumber, phoneNo);
 				newPhoneBookEntry.ePhoneBookType = SWI_TYPE_Phonebook.SWI_PHONEBK_Adn;
 				newPhoneBookEntry.szEntryName = newEntry.Identifier;
 				
-				SierraMethods.AddPhoneBookEntry(SWI_TYPE_Phonebook.SWI_PHONEBK_Adn,newPhoneBookEntry); 
-				bolResult = true;
+				if(SierraMethods.AddPhoneBookEntry(SWI_TYPE_Phonebook.SWI_PHONEBK_Adn,newPhoneBookEntry) == SWI_RCODE.SWI_RCODE_OK) bolResult = true;
 			}
 			catch(Exception ex)
 			{
@@ -1493,8 +1500,8 @@ namespace CyreZo
 						sParams.eDefDCSClass = (SWI_TYPE_SMS_CodingClass)Enum.Parse(typeof(SWI_TYPE_SMS_CodingClass),newSettings.MessageClass.ToString(), true);
 						sParams.bValidityPeriodPresent = 1;
 						sParams.DefValidityPeriod = newSettings.ValidityPeriod;
-						sParams.nSCAddressLength = (uint)newSettings.ServiceCentreNo.Length;
-						stringToByteArray(sParams.SCAddressNumber,newSettings.ServiceCentreNo);
+						sParams.nSCAddressLength = (uint)newSettings.ServiceCentreNo.TrimStart('+').Length;
+						stringToByteArray(sParams.SCAddressNumber,newSettings.ServiceCentreNo.TrimStart('+'));
 						rCode = SierraMethods.SetSMSSettings(ref sParams);
 						if(rCode != SWI_RCODE.SWI_RCODE_OK) throw new ZMException((int) ErrorMessages.ERRORSMS_SETTINGS,"Unable to save sms settings. Code: " + rCode.ToString());
 						smsConfig = newSettings;
@@ -1654,9 +1661,9 @@ namespace CyreZo
 				sHeader.ValidityPeriod[0] = 2;
 				sHeader.ValidityPeriod[1] = (byte)167;
 
-				sHeader.nSCAddressNumLength = (uint)smsConfig.ServiceCentreNo.Length;
+				sHeader.nSCAddressNumLength = (uint)smsConfig.ServiceCentreNo.TrimStart('+').Length;
 				sHeader.SCAddressNumber = new byte[20];
-                stringToByteArray(sHeader.SCAddressNumber, smsConfig.ServiceCentreNo);
+                stringToByteArray(sHeader.SCAddressNumber, smsConfig.ServiceCentreNo.TrimStart('+'));
 		
 				switch(newMessage.TypeOfAddress_Of_SMSC.TypeOfNumber)
 				{	
@@ -1716,9 +1723,9 @@ namespace CyreZo
 						sHeader.eSCAddressNumberingPlan = SWI_TYPE_SMS_AddressNumbering.SWI_SMS_ADDNUMBERING_ISDN;
 						break;
 				}
-				sHeader.nAddressNumLength = (uint)newMessage.PhoneNo.Length;
+				sHeader.nAddressNumLength = (uint)newMessage.PhoneNo.TrimStart('+').Length;
 				sHeader.SME = new byte[20];
-				stringToByteArray(sHeader.SME,newMessage.PhoneNo);
+				stringToByteArray(sHeader.SME,newMessage.PhoneNo.TrimStart('+'));
 				sHeader.sizeStruct = (uint)Marshal.SizeOf(sHeader);
 
 				smsToSend = new SWI_STRUCT_SMS_StoreSms();
@@ -1784,7 +1791,7 @@ namespace CyreZo
 
 						string timeStamp;
 
-						for(int counter = 0; counter < strUnread.Length; counter++)
+						for(int counter = 0; counter < numRead; counter++)
 						{
 							retVal[counter] = new SMSInfo();
 							retVal[counter].Message = Encoding.ASCII.GetString(strUnread[counter].byMessage,0,(int)strUnread[counter].nMsgLength);
@@ -1796,7 +1803,14 @@ namespace CyreZo
 								retVal[counter].PhoneNo = "+" + retVal[counter].PhoneNo;
 
 							timeStamp = byteArrayToString(strUnread[counter].sHeader.Timestamp, (uint)strUnread[counter].sHeader.Timestamp.Length);
-							retVal[counter].DateTimeStamp = new DateTime(Int32.Parse(timeStamp.Substring(0,2)) + 2000,Int32.Parse(timeStamp.Substring(2,2)),Int32.Parse(timeStamp.Substring(4,2)), Int32.Parse(timeStamp.Substring(6,2)),Int32.Parse(timeStamp.Substring(8,2)),Int32.Parse(timeStamp.Substring(10,2))); 						
+							try
+							{
+								retVal[counter].DateTimeStamp = new DateTime(Int32.Parse(timeStamp.Substring(0,2)) + 2000,Int32.Parse(timeStamp.Substring(2,2)),Int32.Parse(timeStamp.Substring(4,2)), Int32.Parse(timeStamp.Substring(6,2)),Int32.Parse(timeStamp.Substring(8,2)),Int32.Parse(timeStamp.Substring(10,2))); 						
+							}
+							catch(Exception ex)
+							{
+								bugHandler.Log(ex,"CyreZo");
+							}
 							retVal[counter].SMS_FirstOctet = new FirstOctet();
 							retVal[counter].SMS_FirstOctet.SMSDeliver = true;
 							retVal[counter].SMS_DataCodingScheme = new DataCodingScheme();
