@@ -58,8 +58,11 @@ namespace CyreZo.Tests
 			DateTime end = DateTime.Now.AddSeconds(seconds);
 			while(true)
 			{
-				lock(events) if(condition()) return;
-				Assert.True(DateTime.Now < end, "timed out; events: " + string.Join(", ", events));
+				lock(events)
+				{
+					if(condition()) return;
+					Assert.True(DateTime.Now < end, "timed out; events: " + string.Join(", ", events));
+				}
 				Thread.Sleep(100);
 			}
 		}
@@ -125,9 +128,12 @@ namespace CyreZo.Tests
 			Open(Card + "sms 447700900123 25011512300000 Meeting moved\n");
 			Assert.True(plugin.Connect(Profile("internet")));
 			WaitFor(() => arrived.Count == 1 && events.Any(e => e.StartsWith("traffic ") && e != "traffic 0 0"));
-			Assert.Contains("switched " + (int)NetworkStatus.NetworkSwitched, events);
-			Assert.Contains("state " + (int)NetworkStatus.NetworkAvailable + " Active", events);
-			Assert.Contains("signal SIGSTREN_SCALE4", events);
+			lock(events)
+			{
+				Assert.Contains("switched " + (int)NetworkStatus.NetworkSwitched, events);
+				Assert.Contains("state " + (int)NetworkStatus.NetworkAvailable + " Active", events);
+				Assert.Contains("signal SIGSTREN_SCALE4", events);
+			}
 			Gen25Network selected = (Gen25Network)plugin.Selected;
 			Assert.Equal(new[] {"Vodafone", "234", "15"}, new[] {selected.Name, selected.MCC, selected.MNC});
 			Assert.Equal("Meeting moved", arrived[0].Message);
