@@ -361,7 +361,7 @@ namespace CyreZo
 			{
 				switch(code)
 				{
-					case 10202:
+					case (int) NetworkStatus.NetworkConnected:
 						connected = true;
 						bool bConfigured;
 						string strMask,strGateway;
@@ -375,9 +375,9 @@ namespace CyreZo
 				}
 				switch(code)
 				{
-					case 10202:
+					case (int) NetworkStatus.NetworkConnected:
 						break;
-					case 10207:
+					case (int) UserValidationMessages.AUTHENTICATING:
 						break;
 					default:
 						profileName = "";
@@ -1363,7 +1363,7 @@ namespace CyreZo
 				newPhoneBookEntry.bInternational = (byte)(newEntry.Phone.StartsWith("+") ? 1 : 0);
 				string phoneNo = newEntry.Phone.Substring(newPhoneBookEntry.bInternational);
 				newPhoneBookEntry.nPhoneNumberLength = (uint)phoneNo.Length;
-				newPhoneBookEntry.byPhoneNumber = new byte[40];
+				newPhoneBookEntry.byPhoneNumber = new byte[SierraConstants.LENGTH_PhoneNumber];
 				stringToByteArray(newPhoneBookEntry.byPhoneNumber, phoneNo);
 				newPhoneBookEntry.ePhoneBookType = SWI_TYPE_Phonebook.SWI_PHONEBK_Adn;
 				newPhoneBookEntry.szEntryName = newEntry.Identifier;
@@ -1413,7 +1413,7 @@ namespace CyreZo
 					for(counter = 0; counter < newPhonebookEntries.Length; counter++)
 					{
 						newPhonebookEntries[counter] = new SWI_STRUCT_PHONEBK_Entry( );	
-						newPhonebookEntries[counter].byPhoneNumber = new byte[40]; //SWI_MAX_DIGITS
+						newPhonebookEntries[counter].byPhoneNumber = new byte[SierraConstants.LENGTH_PhoneNumber];
 						newPhonebookEntries[counter].ePhoneBookType = SWI_TYPE_Phonebook.SWI_PHONEBK_Adn;
 						newPhonebookEntries[counter].szEntryName = "";
 						newPhonebookEntries[counter].sizeStruct = (uint)Marshal.SizeOf(newPhonebookEntries[counter]);
@@ -1657,12 +1657,12 @@ namespace CyreZo
 						sHeader.eDataCodingScheme = SWI_TYPE_SMS_CodingScheme.SWI_SMS_CODINGSCHEME_Default;
 						break;
 				}
-				sHeader.ValidityPeriod = new byte[16];
+				sHeader.ValidityPeriod = new byte[SierraConstants.LENGTH_SMSValidityPeriod];
 				sHeader.ValidityPeriod[0] = 2;
 				sHeader.ValidityPeriod[1] = (byte)167;
 
 				sHeader.nSCAddressNumLength = (uint)smsConfig.ServiceCentreNo.TrimStart('+').Length;
-				sHeader.SCAddressNumber = new byte[20];
+				sHeader.SCAddressNumber = new byte[SierraConstants.LENGTH_AddressNumber];
                 stringToByteArray(sHeader.SCAddressNumber, smsConfig.ServiceCentreNo.TrimStart('+'));
 		
 				switch(newMessage.TypeOfAddress_Of_SMSC.TypeOfNumber)
@@ -1724,14 +1724,14 @@ namespace CyreZo
 						break;
 				}
 				sHeader.nAddressNumLength = (uint)newMessage.PhoneNo.TrimStart('+').Length;
-				sHeader.SME = new byte[20];
+				sHeader.SME = new byte[SierraConstants.LENGTH_SME];
 				stringToByteArray(sHeader.SME,newMessage.PhoneNo.TrimStart('+'));
 				sHeader.sizeStruct = (uint)Marshal.SizeOf(sHeader);
 
 				smsToSend = new SWI_STRUCT_SMS_StoreSms();
 				smsToSend.sizeStruct = (uint)Marshal.SizeOf(smsToSend);
 				smsToSend.sSMSHeader = sHeader;
-				smsToSend.byMessage = new byte[1024];				
+				smsToSend.byMessage = new byte[SierraConstants.LENGTH_MAX_Sms];				
 				
 				smsToSend.sSMSHeader.nOverallMsgBody = (uint)newMessage.Message.Length;
 				Encoding.ASCII.GetBytes(newMessage.Message, 0, newMessage.Message.Length, smsToSend.byMessage,0);
@@ -1773,13 +1773,13 @@ namespace CyreZo
 					for(int counter = 0; counter < strUnread.Length; counter++)
 					{
 						strUnread[counter] = new SWI_STRUCT_SMS_RetrieveSms();
-						strUnread[counter].byMessage = new byte[1024];
+						strUnread[counter].byMessage = new byte[SierraConstants.LENGTH_MAX_Sms];
                         strUnread[counter].bUnreadSMS = true;
                         strUnread[counter].sHeader = new SWI_STRUCT_SMS_RetrieveHeader();
-                        strUnread[counter].sHeader.byWaiting = new byte[3];
-                        strUnread[counter].sHeader.SCAddressNumber = new byte[20];
-						strUnread[counter].sHeader.SME = new byte[20];
-						strUnread[counter].sHeader.Timestamp = new byte[14];
+                        strUnread[counter].sHeader.byWaiting = new byte[SierraConstants.LENGTH_MsgWaiting];
+                        strUnread[counter].sHeader.SCAddressNumber = new byte[SierraConstants.LENGTH_AddressNumber];
+						strUnread[counter].sHeader.SME = new byte[SierraConstants.LENGTH_SME];
+						strUnread[counter].sHeader.Timestamp = new byte[SierraConstants.LENGTH_SMSTimestamp];
 						strUnread[counter].sHeader.sizeStruct = (uint)Marshal.SizeOf(strUnread[counter].sHeader);
 						strUnread[counter].sizeStruct = (uint)Marshal.SizeOf(strUnread[counter]);
 					}
@@ -1877,7 +1877,7 @@ namespace CyreZo
 						}
 
 						mn_band = new SWI_STRUCT_Band( );
-						mn_band.arrBand = new int[5];
+						mn_band.arrBand = new int[SierraConstants.NUMBER_Band];
 						mn_band.cntValidBands = 0;
 						mn_band.bChangeSuccess = 0;				
 						mn_band.sizeStruct = (uint)Marshal.SizeOf(mn_band);
