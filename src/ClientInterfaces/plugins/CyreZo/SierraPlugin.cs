@@ -75,7 +75,7 @@ namespace CyreZo
 										if(ssSStatus == SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_Normal)
 										{
 											netName = getNetworkProvider();
-											if(netName.Length == 0) netName = System.Text.Encoding.ASCII.GetString(netStatus.szNetwork).TrimEnd((char)0);
+											if(netName.Length == 0) netName = Encoding.ASCII.GetString(netStatus.szNetwork).TrimEnd((char)0);
 											if(netName.Length == 0 && curNetwork.State == NetworkStateType.Active)
 											{
 												((Gen25Network)curNetwork).Name = "";
@@ -453,8 +453,7 @@ namespace CyreZo
 			StringBuilder netName = new StringBuilder();
 			try
 			{
-				SWI_RCODE rCode = SWI_RCODE.SWI_RCODE_CANCEL;
-				rCode = SierraMethods.GetNetworkProvider(netName);
+				SWI_RCODE rCode = SierraMethods.GetNetworkProvider(netName);
 				if(rCode != SWI_RCODE.SWI_RCODE_OK) bugHandler.Log(LogInfoLevel.Info, "Cannot retrieve network provider name. Code : " + rCode.ToString(), "CyreZo");
 			}
 			catch(Exception ex)
@@ -474,11 +473,11 @@ namespace CyreZo
 
 				if(rCode == SWI_RCODE.SWI_RCODE_OK) // OK
 				{
-					if(rssi == (uint)1) enNewRssi = SignalStrengthType.SIGSTREN_SCALE1;
-					else if(rssi == (uint)2) enNewRssi = SignalStrengthType.SIGSTREN_SCALE2;
-					else if(rssi == (uint)3) enNewRssi = SignalStrengthType.SIGSTREN_SCALE3;
-					else if(rssi == (uint)4) enNewRssi = SignalStrengthType.SIGSTREN_SCALE4;
-					else if(rssi == (uint)5) enNewRssi = SignalStrengthType.SIGSTREN_SCALE5;
+					if(rssi == 1) enNewRssi = SignalStrengthType.SIGSTREN_SCALE1;
+					else if(rssi == 2) enNewRssi = SignalStrengthType.SIGSTREN_SCALE2;
+					else if(rssi == 3) enNewRssi = SignalStrengthType.SIGSTREN_SCALE3;
+					else if(rssi == 4) enNewRssi = SignalStrengthType.SIGSTREN_SCALE4;
+					else if(rssi == 5) enNewRssi = SignalStrengthType.SIGSTREN_SCALE5;
 					else enNewRssi = SignalStrengthType.SIGSTREN_SCALE1;
 				}
 				else bugHandler.Log(LogInfoLevel.Info, "Cannot retrieve signal strength. Code : " + rCode.ToString(), "CyreZo");
@@ -705,7 +704,7 @@ namespace CyreZo
 					isCriticalActRunning = false;
 					isReady = finalRetVal;
 				}
-				if(isReady == true)
+				if(isReady)
 				{
 					bugHandler.Log(LogInfoLevel.Info, "Sierra 750/775 Device successfully opened.", "CyreZo");
 					onDeviceInitialized((int) DeviceState.DeviceInitialized,"Device successfully opened.");
@@ -837,7 +836,7 @@ namespace CyreZo
 							imei = new SWI_STRUCT_Imei();
 							imei.sizeStruct = (uint)Marshal.SizeOf(imei);
 							rcode = SierraMethods.GetImei(ref imei);
-                            if (rcode == SWI_RCODE.SWI_RCODE_OK) strSerialNo = System.Text.Encoding.ASCII.GetString(imei.szImei);
+                            if (rcode == SWI_RCODE.SWI_RCODE_OK) strSerialNo = Encoding.ASCII.GetString(imei.szImei);
 							else strSerialNo = "";
 
                             if (strSerialNo.Length > 0)
@@ -847,9 +846,9 @@ namespace CyreZo
 						device.Name = SierraMethods.GetAirCardType().ToString();
 						device.DescriptiveName = SierraMethods.GetAirCardType().ToString();
 						((PCCardModem)device).IMEINo = strSerialNo;
-						((HardwareDevice)(PCCardModem)device).Driver = strModelId;
-						((HardwareDevice)(PCCardModem)device).Manufacturer = strManufacturer;
-						((HardwareDevice)(PCCardModem)device).Firmware= strRevId;
+						device.Driver = strModelId;
+						device.Manufacturer = strManufacturer;
+						device.Firmware= strRevId;
 					}
 				}
 			}
@@ -936,7 +935,7 @@ namespace CyreZo
 				
 				newProf = new SWI_STRUCT_Profile();
 				newProf.sizeStruct = (uint)Marshal.SizeOf(newProf);
-				newProf.szLabel = curNetwork.TypeOfNetwork.ToString(); ;
+				newProf.szLabel = curNetwork.TypeOfNetwork.ToString();
 				newProf.bAutoActivation =false;
 				newProf.bAutoRunVPN = false;
 				newProf.bPromptPassword = false;
@@ -965,8 +964,7 @@ namespace CyreZo
 					}
 					else
 					{
-						string error = returnCode.ToString();
-						if(returnCode != SWI_RCODE.SWI_RCODE_OK) bugHandler.Log(LogInfoLevel.Info,"Reason for connection failure : " + error,"CyreZo");
+						bugHandler.Log(LogInfoLevel.Info,"Reason for connection failure : " + returnCode.ToString(),"CyreZo");
 						onConnectionStateChanged((int) ErrorMessages.ERRORCONNA,"Error in activating profile during connection.");
 					}
 				}
@@ -1115,8 +1113,8 @@ namespace CyreZo
 						getNetworkStatus(ref netStatus);
 						((Gen25Network)curNetwork).MNC = netStatus.nMNC.ToString();
 						((Gen25Network)curNetwork).MCC = netStatus.nMCC.ToString();
-						((Gen25Network)curNetwork).Name = System.Text.Encoding.ASCII.GetString(netStatus.szNetwork).TrimEnd((char)0);
-						((Gen25Network)curNetwork).State = NetworkStateType.Active;
+						((Gen25Network)curNetwork).Name = Encoding.ASCII.GetString(netStatus.szNetwork).TrimEnd((char)0);
+						curNetwork.State = NetworkStateType.Active;
 						onNetworkStateChanged((int) NetworkStatus.NetworkAvailable, "Network available.", curNetwork.State);
 					}
 				}
@@ -1158,7 +1156,7 @@ namespace CyreZo
 					{
 						SierraMethods.SetModemDisable(false);
 						enabled = true;
-						System.Threading.Thread.Sleep(500);
+						Thread.Sleep(500);
 					}
 					else
 					{
@@ -1166,7 +1164,7 @@ namespace CyreZo
 						enabled = false;
 						curNetwork.State = NetworkStateType.Registered;
 						onSignalStrengthChanged(SignalStrengthType.SIGSTREN_NONE);
-						System.Threading.Thread.Sleep(500);
+						Thread.Sleep(500);
 						onNetworkStateChanged((int) NetworkStatus.NetworkUnavailable, "Network unavailable due to power off.", curNetwork.State);
 					}
 				}
@@ -1481,7 +1479,6 @@ namespace CyreZo
 			{
 				SWI_STRUCT_SMS_Param sParams;
 				SWI_RCODE rCode;
-				SMSSettings newSettings;
 
 				try
 				{
@@ -1490,21 +1487,20 @@ namespace CyreZo
 						isCriticalActRunning = true;
 					}
 
-					newSettings = value;
 						
 					sParams = new SWI_STRUCT_SMS_Param();
 					sParams.sizeStruct = (uint)Marshal.SizeOf(sParams);
 					rCode = SierraMethods.GetSMSSettings(ref sParams);
 					if(rCode == SWI_RCODE.SWI_RCODE_OK)
 					{
-						sParams.eDefDCSClass = (SWI_TYPE_SMS_CodingClass)Enum.Parse(typeof(SWI_TYPE_SMS_CodingClass),newSettings.MessageClass.ToString(), true);
+						sParams.eDefDCSClass = (SWI_TYPE_SMS_CodingClass)Enum.Parse(typeof(SWI_TYPE_SMS_CodingClass),value.MessageClass.ToString(), true);
 						sParams.bValidityPeriodPresent = 1;
-						sParams.DefValidityPeriod = newSettings.ValidityPeriod;
-						sParams.nSCAddressLength = (uint)newSettings.ServiceCentreNo.TrimStart('+').Length;
-						stringToByteArray(sParams.SCAddressNumber,newSettings.ServiceCentreNo.TrimStart('+'));
+						sParams.DefValidityPeriod = value.ValidityPeriod;
+						sParams.nSCAddressLength = (uint)value.ServiceCentreNo.TrimStart('+').Length;
+						stringToByteArray(sParams.SCAddressNumber,value.ServiceCentreNo.TrimStart('+'));
 						rCode = SierraMethods.SetSMSSettings(ref sParams);
 						if(rCode != SWI_RCODE.SWI_RCODE_OK) throw new ZMException((int) ErrorMessages.ERRORSMS_SETTINGS,"Unable to save sms settings. Code: " + rCode.ToString());
-						smsConfig = newSettings;
+						smsConfig = value;
 					}
 				}
 				catch(Exception ex)
@@ -1659,7 +1655,7 @@ namespace CyreZo
 				}
 				sHeader.ValidityPeriod = new byte[SierraConstants.LENGTH_SMSValidityPeriod];
 				sHeader.ValidityPeriod[0] = 2;
-				sHeader.ValidityPeriod[1] = (byte)167;
+				sHeader.ValidityPeriod[1] = 167;
 
 				sHeader.nSCAddressNumLength = (uint)smsConfig.ServiceCentreNo.TrimStart('+').Length;
 				sHeader.SCAddressNumber = new byte[SierraConstants.LENGTH_AddressNumber];
