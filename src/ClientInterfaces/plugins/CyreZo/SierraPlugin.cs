@@ -22,7 +22,7 @@ namespace CyreZo
 		private string phoneBook;
 
 		private string strManufacturer;
-		private string strModelId;
+		private string strDriverVersion;
 		private string strRevId;
 		private string strSerialNo;
 
@@ -52,7 +52,7 @@ namespace CyreZo
 					int timeElapsed = 0;
 					string netName = "";
 					SWI_STRUCT_NetworkStatus netStatus = new SWI_STRUCT_NetworkStatus();
-					SWI_TYPE_ServiceStatus ssSStatus = SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_UnknownIMSI;
+					SWI_TYPE_ServiceStatus lastServiceStatus = SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_UnknownIMSI;
 					netStatus.sizeStruct = (uint)Marshal.SizeOf(netStatus);
 					while(continueThread)
 					{						
@@ -68,11 +68,11 @@ namespace CyreZo
 								if(timeElapsed < 3 || timeElapsed % 5 == 0)
 								{
 									getNetworkStatus(ref netStatus);
-									if(netStatus.eServiceStatus != ssSStatus)
+									if(netStatus.eServiceStatus != lastServiceStatus)
 									{
-										ssSStatus = netStatus.eServiceStatus;
+										lastServiceStatus = netStatus.eServiceStatus;
 
-										if(ssSStatus == SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_Normal)
+										if(lastServiceStatus == SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_Normal)
 										{
 											netName = getNetworkProvider();
 											if(netName.Length == 0) netName = Encoding.ASCII.GetString(netStatus.szNetwork).TrimEnd((char)0);
@@ -159,7 +159,7 @@ namespace CyreZo
 								Thread.Sleep(500);
 							}
 						}
-						else ssSStatus = SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_NoService;
+						else lastServiceStatus = SWI_TYPE_ServiceStatus.SWI_SERVICE_STATUS_NoService;
 
 						Thread.Sleep(2000);
 					}
@@ -587,7 +587,7 @@ namespace CyreZo
 		{
 			bool blRetVal, finalRetVal;
 			SWI_RCODE returnCode;
-			int imsiReady;
+			int lockStatus;
 			SWI_STRUCT_Imei imei;
 
 			StringBuilder imsi = new StringBuilder();
@@ -629,16 +629,16 @@ namespace CyreZo
 						
 							if(returnCode == SWI_RCODE.SWI_RCODE_OK) 
 							{
-								imsiReady = 0;
-								returnCode = SierraMethods.GetSIMLockStatus(ref imsiReady);
-								if(imsiReady == 1) 
+								lockStatus = 0;
+								returnCode = SierraMethods.GetSIMLockStatus(ref lockStatus);
+								if(lockStatus == 1) 
 								{
 									simState.setStatus(SIMStateType.SIM_EnablePin,true);
 									onSIMSecurityEventOccurred((int) SIMSecurityEvents.SIM_REQ_CREDENTIALS,"SIM locked, credentials required.");									
 								}
 								else
 								{
-									SierraMethods.GetSIMLockStatus(ref imsiReady);
+									SierraMethods.GetSIMLockStatus(ref lockStatus);
 									simState.setStatus(SIMStateType.SIM_EnablePin,false);
 									simState.setStatus(SIMStateType.SIM_BlockPin,false);
 								}
@@ -657,14 +657,14 @@ namespace CyreZo
 									}
 								}
 
-								if(strModelId == null || strModelId == String.Empty )
+								if(strDriverVersion == null || strDriverVersion == String.Empty )
 								{
 									StringBuilder driver = new StringBuilder();
 									returnCode = SierraMethods.GetDriverVersion(driver);
-									if(returnCode == SWI_RCODE.SWI_RCODE_OK) strModelId = driver.ToString();
-									else strModelId = "";
+									if(returnCode == SWI_RCODE.SWI_RCODE_OK) strDriverVersion = driver.ToString();
+									else strDriverVersion = "";
 								}
-								device.Driver = strModelId;
+								device.Driver = strDriverVersion;
 
 								if(isSimReady) 
 								{
@@ -815,12 +815,12 @@ namespace CyreZo
 					{
 						if(strManufacturer == null || strManufacturer == String.Empty) strManufacturer = "Sierra Wireless";
 
-						if(strModelId == null || strModelId == String.Empty )
+						if(strDriverVersion == null || strDriverVersion == String.Empty )
 						{
 							strVal = new StringBuilder();
 							rcode = SierraMethods.GetDriverVersion(strVal);
-							if(rcode == SWI_RCODE.SWI_RCODE_OK) strModelId = strVal.ToString();
-							else strModelId = "";
+							if(rcode == SWI_RCODE.SWI_RCODE_OK) strDriverVersion = strVal.ToString();
+							else strDriverVersion = "";
 						}
 
 						if(strRevId == null || strRevId == String.Empty)
@@ -846,7 +846,7 @@ namespace CyreZo
 						device.Name = SierraMethods.GetAirCardType().ToString();
 						device.DescriptiveName = SierraMethods.GetAirCardType().ToString();
 						((PCCardModem)device).IMEINo = strSerialNo;
-						device.Driver = strModelId;
+						device.Driver = strDriverVersion;
 						device.Manufacturer = strManufacturer;
 						device.Firmware= strRevId;
 					}
@@ -1308,7 +1308,7 @@ namespace CyreZo
 		public event SignalStrengthDelegate SignalStrengthChanged;
 
 		#endregion		
-		#region ISIM Members
+		#region IPhonebook Members
 		public bool SetActiveMemory(string memory)
 		{
 			phoneBook = memory;			 
@@ -1445,7 +1445,7 @@ namespace CyreZo
 		}
 
 		#endregion
-		#region INetworkSelection Members
+		#region ISwitchableNetwork Members
 
 		public bool SwitchNetwork(NetworkType newNetworkType)
 		{
@@ -1860,8 +1860,8 @@ namespace CyreZo
 			{
 				if(bands == null)
 				{
-					SWI_STRUCT_Band mn_band;
-					SWI_RCODE rcod;
+					SWI_STRUCT_Band bandInfo;
+					SWI_RCODE rcode;
 					Band readBand;
 					int counter;
 
@@ -1872,20 +1872,20 @@ namespace CyreZo
 							isCriticalActRunning = true;
 						}
 
-						mn_band = new SWI_STRUCT_Band( );
-						mn_band.arrBand = new int[SierraConstants.NUMBER_Band];
-						mn_band.cntValidBands = 0;
-						mn_band.bChangeSuccess = 0;				
-						mn_band.sizeStruct = (uint)Marshal.SizeOf(mn_band);
-						rcod = SierraMethods.GetBands(ref mn_band);
-						if(rcod == SWI_RCODE.SWI_RCODE_OK)
+						bandInfo = new SWI_STRUCT_Band( );
+						bandInfo.arrBand = new int[SierraConstants.NUMBER_Band];
+						bandInfo.cntValidBands = 0;
+						bandInfo.bChangeSuccess = 0;				
+						bandInfo.sizeStruct = (uint)Marshal.SizeOf(bandInfo);
+						rcode = SierraMethods.GetBands(ref bandInfo);
+						if(rcode == SWI_RCODE.SWI_RCODE_OK)
 						{
-							if(mn_band.cntValidBands > 0)
+							if(bandInfo.cntValidBands > 0)
 							{
 								bands = new BandsCollection( );
-								for(counter = 0; counter < mn_band.cntValidBands; counter++)
+								for(counter = 0; counter < bandInfo.cntValidBands; counter++)
 								{   
-									readBand = new Band(((SWI_TYPE_Band)Enum.Parse(typeof(SWI_TYPE_Band),mn_band.arrBand[counter].ToString(),true)).ToString(),mn_band.arrBand[counter],((int)mn_band.eBandType == mn_band.arrBand[counter]));
+									readBand = new Band(((SWI_TYPE_Band)Enum.Parse(typeof(SWI_TYPE_Band),bandInfo.arrBand[counter].ToString(),true)).ToString(),bandInfo.arrBand[counter],((int)bandInfo.eBandType == bandInfo.arrBand[counter]));
 									bands.Add(readBand);
 								}
 							}
