@@ -197,11 +197,11 @@ namespace CyreZo
 
 		//This function will unlock the SIM if it is in UIM CARD LOCK STATE
 		[DllImport(STR_DLL_NAME)]
-		public static extern SWI_RCODE UnLockSIM(Int32 LockStatus, String strPIN);
+		public static extern SWI_RCODE UnLockSIM(Int32 pinType, String strPIN);
 
 		//This function will lock the SIM if it is in UIM CARD UNLOCK STATE
 		[DllImport(STR_DLL_NAME)]
-		public static extern SWI_RCODE LockSIM(Int32 LockStatus, String strPIN);
+		public static extern SWI_RCODE LockSIM(Int32 pinType, String strPIN);
 
 		//This function changes the card locked PIN used for the specified PIN
 		[DllImport(STR_DLL_NAME)]
